@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Host;
+using UnityEngine;
+using Xunit;
+
+// The engine is static state: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from a fresh game: statics cleared, prefs in memory, output captured.
+public abstract class GameTest : IDisposable
+{
+	readonly TextWriter console = Console.Out;
+	protected readonly StringWriter output = new StringWriter();
+
+	protected GameTest()
+	{
+		foreach (FieldInfo f in typeof(StaticVariables).GetFields(BindingFlags.Static | BindingFlags.Public))
+			f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+		typeof(Prime31.PlayGameServices).GetField("ms_signedIn", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+		SoundControl.Sound = true;
+		AudioListener.volume = 1;
+		Time.timeScale = 1;
+		Input.Reset();
+		PlayerPrefs.UseFile(null);
+		IntegerPGS.Instance.unlocked.Clear();
+		Engine.errors.Clear();
+		Scenes.Register();
+		Console.SetOut(output);
+	}
+
+	// Loads a scene made of the objects the test builds.
+	protected static void Build(Action build)
+	{
+		Engine.RegisterScene("Test", build);
+		Engine.LoadScene("Test");
+	}
+
+	protected static void Frames(int count) { Player.Frames(count); }
+
+	protected static string Run(string command) { return Player.Run(command); }
+
+	// How often the game has printed the text.
+	protected int Count(string text)
+	{
+		string s = output.ToString();
+		int n = 0;
+		for (int i = s.IndexOf(text); i >= 0; i = s.IndexOf(text, i + text.Length)) n++;
+		return n;
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(console);
+		Assert.Empty(Engine.errors);
+	}
+}
