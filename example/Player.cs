@@ -100,6 +100,7 @@ namespace Host
 		// The player's PlayerBody collider meets the named object.
 		static string Contact(string name, string message)
 		{
+			Frames(1);
 			GameObject body = GameObject.FindGameObjectWithTag("PlayerBody");
 			List<GameObject> targets = Named(name);
 			if (body == null || targets.Count == 0) return "refused: " + (body == null ? "no PlayerBody" : "no active object named " + name);

@@ -12,6 +12,7 @@ namespace Host
 			Engine.RegisterScene("MainMenu", MainMenu);
 			Engine.RegisterScene("LoadingScene", LoadingScene);
 			RegisterDriving();
+			RegisterStunts();
 		}
 
 		public static GameObject Obj(string name, float x = 0, float y = 0, float z = 0, Transform parent = null, string tag = null)
@@ -85,8 +86,7 @@ namespace Host
 
 		static void MainMenu()
 		{
-			GameObject car = Car("IntroCar", new Vector3(0, 0, -20), false);
-			car.rigidbody.velocity = new Vector3(0, 0, 8);
+			GameObject car = Car("IntroCar", new Vector3(0, 0, -2), false);
 			Obj("IntroCarStop", 0, 0, 0).AddComponent<IntroCarStop>();
 
 			GameObject cam = Obj("Main Camera", 0, 3, -12, null, "MainCamera");

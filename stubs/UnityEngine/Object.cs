@@ -12,8 +12,12 @@ namespace UnityEngine
 		string m_name;
 		public virtual string name { get { return m_name; } set { m_name = value; } }
 
-		// True while the object exists.
+		// True while the object exists; a destroyed object compares equal to null.
 		public static implicit operator bool(Object o) { return (object)o != null && !o.m_destroyed; }
+		public static bool operator ==(Object a, Object b) { return (a ? (object)a : null) == (b ? (object)b : null); }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object other) { return ReferenceEquals(this, other); }
+		public override int GetHashCode() { return base.GetHashCode(); }
 
 		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
 		public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj); }
