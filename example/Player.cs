@@ -115,7 +115,7 @@ namespace Host
 		{
 			GameObject go = Named(name).Count > 0 ? Named(name)[0] : Inactive(name);
 			if (go == null) return "no object named " + name;
-			StringBuilder s = new StringBuilder(name + ": active " + go.activeInHierarchy + ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
+			StringBuilder s = new StringBuilder(name + ": active " + go.activeSelf + (go.activeSelf && !go.activeInHierarchy ? " (parent inactive)" : "") + ", position " + go.transform.position + ", rotation " + go.transform.eulerAngles);
 			if (go.transform.localScale.x != 1 || go.transform.localScale.y != 1) s.Append(", scale " + go.transform.localScale);
 			GUITexture gui = go.GetComponent<GUITexture>();
 			if (gui != null) s.Append(", texture " + (gui.texture == null ? "none" : gui.texture.name) + ", enabled " + gui.enabled + ", alpha " + gui.color.a.ToString("0.00") + ", rect " + gui.GetScreenRect());

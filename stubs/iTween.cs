@@ -38,11 +38,25 @@ public class iTween : MonoBehaviour
 		return args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
 	}
 
-	// A new tween of a kind replaces the one of that kind already running on the object.
+	static bool SameArgs(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count) return false;
+		foreach (DictionaryEntry e in a)
+			if (!b.ContainsKey(e.Key) || !Equals(e.Value, b[e.Key])) return false;
+		return true;
+	}
+
+	// A new tween of a kind replaces the one of that kind running on the object, unless it is the
+	// same tween again (as from a call every frame), which is dropped.
 	static void Launch(GameObject target, Kind kind, Hashtable args)
 	{
 		foreach (iTween old in target.GetComponentsInChildren<iTween>(true))
-			if (old.gameObject == target && old.mk_kind == kind && !old.mb_done) { old.mb_done = true; Destroy(old); }
+			if (old.gameObject == target && old.mk_kind == kind && !old.mb_done)
+			{
+				if (SameArgs(old.mh_args, args)) return;
+				old.mb_done = true;
+				Destroy(old);
+			}
 		iTween t = target.AddComponent<iTween>();
 		t.mk_kind = kind;
 		t.mh_args = args;
