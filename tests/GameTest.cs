@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using Host;
@@ -40,6 +41,37 @@ public abstract class GameTest : IDisposable
 	protected static void Frames(int count) { Player.Frames(count); }
 
 	protected static string Run(string command) { return Player.Run(command); }
+
+	protected static GameObject Find(string name) { return Array.Find(Engine.Objects(), go => go.name == name); }
+
+	protected static void Click(string name) { Assert.Equal("", Run("click " + name)); }
+
+	protected static void Enter(string name) { Assert.Equal("", Run("enter " + name)); }
+
+	protected static void Wait(float seconds) { Run("wait " + seconds.ToString(CultureInfo.InvariantCulture)); }
+
+	// Shown and on the screen, as a click needs it.
+	protected static bool OnScreen(string name)
+	{
+		GUITexture gui = Find(name).guiTexture;
+		Vector2 c = gui.GetScreenRect().center;
+		return gui.enabled && gui.gameObject.activeInHierarchy && c.x >= 0 && c.y >= 0 && c.x <= Screen.width && c.y <= Screen.height;
+	}
+
+	// The menu once its intro page is in.
+	protected static void Menu()
+	{
+		Engine.LoadScene("MainMenu");
+		Wait(4.5f);
+	}
+
+	// A driving or stunt scene, loaded as the menu or an activator would.
+	protected static void Drive(string scene)
+	{
+		StaticVariables.sv_gameModeSelected = scene;
+		Engine.LoadScene(scene);
+		Frames(1);
+	}
 
 	// How often the game has printed the text.
 	protected int Count(string text)
