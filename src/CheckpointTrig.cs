@@ -23,8 +23,8 @@ public class CheckpointTrig : MonoBehaviour
 
     void OnTriggerEnter(Collider _trig)
     {
-        // The manager receives the next number, so 5 sends 6. Checkpoint 18 is reset to 0 first,
-        // so it sends 1. The field keeps the incremented value.
+        // The manager receives the next number, so 5 sends 6, and checkpoint 18 sends 1. The field
+        // keeps this checkpoint's own number for the next lap.
         if (_trig.tag == "PlayerBody")
         {
             //Play click sound
@@ -36,15 +36,14 @@ public class CheckpointTrig : MonoBehaviour
             //Check point number 18 correspond to last check point
             if (chckpntNumber == 18)
             {
-                //Set it back to zero and tell check point mangaer that we have reached at mid section
-                chckpntNumber = 0;
+                //Tell check point mangaer that we have reached at mid section
                 //Send instruction to check point manager about object which car has hit
-                CheckPointManager.mscript_chckpnt.CheckPointControl(chckpntNumber += 1);
+                CheckPointManager.mscript_chckpnt.CheckPointControl(1);
             }
             else
             {
                 //Send instruction to check point manager about object which car has hit
-                    CheckPointManager.mscript_chckpnt.CheckPointControl(chckpntNumber += 1);
+                    CheckPointManager.mscript_chckpnt.CheckPointControl(chckpntNumber + 1);
             }
 
         }
