@@ -188,24 +188,14 @@ public class GameManager : MonoBehaviour {
 
 	private void LevelWin()
 	{
-		if (mb_win || mb_failed)
+		if (!EndLevel(mscript_levelWinUI, "LevelComplete", SoundsManager._instance._levelWin, GameState.LEVEL_COMPLETE))
 			return;
 		mb_win = true;
-		mb_timer = false;
 		StaticVariables.sv_levelComplete = true;
-
-		mg_playArea.SetActive(false);
-		mg_playerCar.rigidbody.velocity = Vector3.zero;
-		mscript_levelWinUI.MoveInGUI();
 
 		// Unlocked progress only ever rises: the next level opens once this one is won.
 		if (PlayerPrefs.GetInt(GameSaveData.prefs_unlockedLevels) < LevelNumber() + 1)
 			PlayerPrefs.SetInt(GameSaveData.prefs_unlockedLevels, LevelNumber() + 1);
-
-		print("LevelComplete");
-		AudioSource.PlayClipAtPoint(SoundsManager._instance._levelWin, Vector3.zero);
-		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_COMPLETE);
-		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_COMPLETE);
 
 		if (StaticVariables.sv_rateNow)
 			IntegerAdsManager.Instance.ShowRatePopup();
@@ -213,20 +203,30 @@ public class GameManager : MonoBehaviour {
 
 	private void LevelFail()
 	{
-		if (mb_win || mb_failed)
-			return;
-		mb_failed = true;
-		mb_timer = false;
-		StaticVariables.sv_levelFailed = true;
+		if (EndLevel(mscript_levelFailUI, "LevelFail", SoundsManager._instance._levelFail, GameState.LEVEL_FAIL))
+		{
+			mb_failed = true;
+			StaticVariables.sv_levelFailed = true;
+		}
+	}
 
+	/// <summary>
+	/// Ends the level once: timer and play area off, car stopped, the page in, sound and ads.
+	/// </summary>
+	private bool EndLevel(UIparent _page, string _message, AudioClip _sound, GameState _state)
+	{
+		if (mb_win || mb_failed)
+			return false;
+		mb_timer = false;
 		mg_playArea.SetActive(false);
 		mg_playerCar.rigidbody.velocity = Vector3.zero;
-		mscript_levelFailUI.MoveInGUI();
+		_page.MoveInGUI();
 
-		print("LevelFail");
-		AudioSource.PlayClipAtPoint(SoundsManager._instance._levelFail, Vector3.zero);
-		IntegerAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
-		IntegerAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
+		print(_message);
+		AudioSource.PlayClipAtPoint(_sound, Vector3.zero);
+		IntegerAdsManager.Instance.ShowPopupAd(_state);
+		IntegerAdsManager.Instance.ShowAd(_state);
+		return true;
 	}
 
 	private void LeavePages()
