@@ -34,6 +34,17 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void IntroCarReachingItsStopBringsTheIntroPageAtOnce()
+	{
+		Engine.LoadScene("MainMenu");
+		Enter("IntroCarStop");
+		Wait(1);
+		Assert.True(OnScreen("Btn_Start"));
+		Assert.True(Find("IntroCar").rigidbody.isKinematic);
+		Assert.False(Find("WheelFrontLeft").GetComponent<Wheel>().enabled);
+	}
+
+	[Fact]
 	public void OptionSliderShowsAndHidesTheOptionButtons()
 	{
 		Menu();
