@@ -4,8 +4,6 @@ using Xunit;
 // The driving scenes' jobs, through the host's Traffic, FreeRoam and CheckPoint scenes.
 public class DrivingTests : GameTest
 {
-	static GameObject Car { get { return GameObject.FindGameObjectWithTag("Player"); } }
-
 	// Into an activator's trigger and on its "go to level" button.
 	static void StartLevel(string activator)
 	{

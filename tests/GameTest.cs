@@ -42,6 +42,8 @@ public abstract class GameTest : IDisposable
 
 	protected static string Run(string command) { return Player.Run(command); }
 
+	protected static GameObject Car { get { return GameObject.FindGameObjectWithTag("Player"); } }
+
 	protected static GameObject Find(string name) { return Array.Find(Engine.Objects(), go => go.name == name); }
 
 	protected static void Click(string name) { Assert.Equal("", Run("click " + name)); }

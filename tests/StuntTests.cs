@@ -4,8 +4,6 @@ using Xunit;
 // The stunt scenes' jobs, through the host's stunt scenes and the map's activators.
 public class StuntTests : GameTest
 {
-	static GameObject Car { get { return GameObject.FindGameObjectWithTag("Player"); } }
-
 	// A stunt scene as its activator leaves it: type and name set, then loaded.
 	static void Stunt(string scene)
 	{
