@@ -94,10 +94,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
-
-		public void Play() { isPlaying = true; Say("play", clip); }
-		public void Stop() { isPlaying = false; Say("stop", clip); }
+		public void Play() { Say("play", clip); }
+		public void Stop() { Say("stop", clip); }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Say("play", clip); }
 

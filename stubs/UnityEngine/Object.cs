@@ -20,7 +20,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 
 		public static void Destroy(Object obj) { Engine.QueueDestroy(obj); }
-		public static void Destroy(Object obj, float t) { Engine.QueueDestroy(obj); }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -126,13 +125,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Engine.objects)
-				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
-
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
@@ -150,7 +142,6 @@ namespace UnityEngine
 		public override string name { get { return m_gameObject.name; } set { m_gameObject.name = value; } }
 		public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
 		public T GetComponent<T>() where T : class { return m_gameObject.GetComponent<T>(); }
-		public void SendMessage(string methodName) { m_gameObject.SendMessage(methodName); }
 		public GUITexture guiTexture { get { return m_gameObject.guiTexture; } }
 		public GUIText guiText { get { return m_gameObject.guiText; } }
 		public Rigidbody rigidbody { get { return m_gameObject.rigidbody; } }
@@ -193,7 +184,6 @@ namespace UnityEngine
 		}
 		// Stops only the routines that were started by this name.
 		public void StopCoroutine(string methodName) { Engine.StopRoutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopRoutines(this, null); }
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
@@ -249,7 +239,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public int childCount { get { return m_children.Count; } }
 		public Transform GetChild(int index) { return m_children[index]; }

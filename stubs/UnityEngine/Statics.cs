@@ -125,7 +125,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) { object v; return values.TryGetValue(key, out v) && v is float ? (float)v : 0; }
 		public static void SetInt(string key, int value) { values[key] = value; Save(); }
 		public static void SetFloat(string key, float value) { values[key] = value; Save(); }
-		public static void DeleteAll() { values.Clear(); Save(); }
 
 		public static string Dump()
 		{
