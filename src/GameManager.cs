@@ -137,7 +137,7 @@ public class GameManager : MonoBehaviour {
 	#region CHECKPOINT LEVELS
 	/// <summary>
 	/// Remembers the level being played: its activator, whose name carries the level number
-	/// ("CheckPointLvl3_Activator"), and its level object.
+	/// ("CheckPointLvl3_Activator"), and its level object, with all its checkpoints back to pass.
 	/// </summary>
 	public void LevelInfo(GameObject _activator, GameObject _level)
 	{
@@ -147,6 +147,9 @@ public class GameManager : MonoBehaviour {
 		StaticVariables.sv_levelComplete = false;
 		mb_failed = false;
 		mb_win = false;
+
+		foreach (CheckPointDetector point in mg_level.GetComponentsInChildren<CheckPointDetector>(true))
+			point.gameObject.SetActive(true);
 	}
 
 	private int LevelNumber()
@@ -244,9 +247,6 @@ public class GameManager : MonoBehaviour {
 	{
 		LeavePages();
 		LevelInfo(mg_activator, mg_level);
-
-		foreach (CheckPointDetector point in mg_level.GetComponentsInChildren<CheckPointDetector>(true))
-			point.gameObject.SetActive(true);
 		mg_level.GetComponentsInChildren<SetLevelObjectives>(true)[0].StartCheckPoint();
 
 		mg_playerCar.transform.position = mv_retryPosi;

@@ -141,6 +141,14 @@ public class DrivingTests : GameTest
 		Click("Btn_BackToGame");
 		Assert.False(Find("CheckPointLvl5").activeSelf);
 		Assert.True(Find("PlayArea").activeSelf && !StaticVariables.sv_levelComplete);
+
+		// Started again from its activator, the level has all its checkpoints back.
+		Run("exit CheckPointLvl5_Activator");
+		StartLevel("CheckPointLvl5_Activator");
+		Enter("Checkpoint501");
+		Enter("Checkpoint502");
+		Enter("Checkpoint503");
+		Assert.Equal(2, Count("LevelComplete"));
 	}
 
 	[Fact]
