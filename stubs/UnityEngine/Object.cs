@@ -177,9 +177,9 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName)
+		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			IEnumerator routine = Engine.Call(this, methodName, null, false) as IEnumerator;
+			IEnumerator routine = Engine.Call(this, methodName, value, value != null) as IEnumerator;
 			return routine == null ? null : Engine.StartRoutine(this, routine, methodName);
 		}
 		// Stops only the routines that were started by this name.
@@ -187,6 +187,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
+		public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
 	}
 
 	public sealed class Coroutine { internal bool m_done; }
