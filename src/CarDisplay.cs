@@ -57,9 +57,12 @@ public class CarDisplay : MonoBehaviour {
 
 	public void ShowCars ()
 	{
+		// After HideCars the stored number is 0, so car 1 is shown again.
+		if (mi_carNumber == 0)
+			mi_carNumber = 1;
 		CarShow (mi_carNumber); // Showing car 1
 		// RotateNow is called by name 2 seconds later, so the car first appears standing still.
-		// Renaming RotateNow breaks this call.
+		// Renaming RotateNow breaks this call and the cancel in HideCars.
 		Invoke("RotateNow", 2);		// Roating car 1
 
 		mt_platform.gameObject.SetActive(true); 
@@ -72,6 +75,8 @@ public class CarDisplay : MonoBehaviour {
 	{
 		// CarShow(0) hides every car and leaves the stored car number at 0.
 		CarShow(0);	
+		// A RotateNow still pending from ShowCars would turn car number 0.
+		CancelInvoke("RotateNow");
 		mb_carRotate = false;
 
 		mt_platform.gameObject.SetActive(false);

@@ -109,6 +109,14 @@ public class MenuTests : GameTest
 		Assert.True(Find("Car01").activeSelf && Find("Platform").activeSelf && !Find("Car02").activeSelf);
 		Assert.True(Find("Car01").transform.eulerAngles.y > 1);
 		Assert.True(OnScreen("Btn_Drive"));
+		CarDisplay.mscript_carShow.HideCars();
+		CarDisplay.mscript_carShow.ShowCars();
+		Wait(1);
+		CarDisplay.mscript_carShow.HideCars();
+		Wait(2);
+		CarDisplay.mscript_carShow.ShowCars();
+		Wait(3);
+		Assert.True(Find("Car01").activeSelf);
 	}
 
 	[Fact]
