@@ -56,9 +56,9 @@ public class LevelManager : MonoBehaviour {
 
     void Awake()
     {
-        // This is set on every level load. Tilt is checked first in ControlAssign, so tilt still
-        // wins over steering.
-        StaticVariables.sv_steeringControl = true;
+        // Steering is the scheme on a level load only when no other scheme has been chosen.
+        if (!StaticVariables.sv_btnController && !StaticVariables.sv_tiltControl)
+            StaticVariables.sv_steeringControl = true;
         // These lookups replace whatever was assigned in the inspector.
         mg_playerCar = GameObject.FindGameObjectWithTag("Player").gameObject;
         // FindGameObjectWithTag only finds active objects, so the pause page must start active.
@@ -384,6 +384,7 @@ public class LevelManager : MonoBehaviour {
         // reached.
         mg_playerCar.transform.position = mv_retryPosi;
         mg_playerCar.transform.rotation = mq_retryRot;
+        mg_playerCar.rigidbody.velocity = Vector3.zero;
         #endregion
 
         mg_playArea.SetActive(true);

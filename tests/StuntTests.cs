@@ -23,11 +23,14 @@ public class StuntTests : GameTest
 		Assert.Equal("StuntScene01", Application.loadedLevelName);
 		Enter("SavePoint1");
 		Assert.Null(Find("SavePoint1"));
+		Run("axis Vertical 1");
 		Enter("Water");
 		Assert.Equal(1, Count("[sound] play LevelFailSound"));
 		Wait(0.6f);
 		Assert.Equal(1, Count("[ads] ad: LEVEL_FAIL"));
+		Run("axis Vertical 0");
 		Click("Btn_RetryStunt");
+		Wait(1);
 		Assert.Equal(new Vector3(0, 0, 60), Car.transform.position);
 		Click("Btn_PauseStunt");
 		Assert.True(Time.timeScale == 0 && Find("PausePage").activeSelf);
@@ -90,5 +93,7 @@ public class StuntTests : GameTest
 		Run("touch began " + button.x + " " + button.y);
 		Assert.True(Find("ButtonControls").activeSelf && !Find("SteerControls").activeSelf && !Find("TiltControls").activeSelf);
 		Assert.Equal(0.5f, Find("Ctrl_Button").guiTexture.color.a);
+		Stunt("StuntScene05");
+		Assert.True(Find("ButtonControls").activeSelf && !Find("SteerControls").activeSelf);
 	}
 }
