@@ -54,9 +54,9 @@ public class CarAIMovementController : MonoBehaviour
                 resumeMovement();
             }
             //if distance between player and car if far then remove animation path
-            if (dis > 50)
+            if (dis > 100)
             {
-                // This runs after the resume above in the same frame, so beyond 50 units the car
+                // This runs after the resume above in the same frame, so beyond 100 units the car
                 // ends the frame paused.
                 PauseMovement();
                 _isAnimating = false;

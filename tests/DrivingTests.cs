@@ -262,6 +262,11 @@ public class DrivingTests : GameTest
 		Car.transform.position = new Vector3(0, 0, -80);
 		Frames(1);
 		Assert.False(traffic.moving);
+		Car.transform.position = new Vector3(0, 0, -50);
+		Frames(1);
+		Assert.True(traffic.moving);
+		Frames(1);
+		Assert.True(traffic.moving);
 		Car.transform.position = Vector3.zero;
 		Frames(2);
 		Assert.True(traffic.moving);
