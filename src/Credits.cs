@@ -46,7 +46,8 @@ public class Credits : MonoBehaviour {
     public void Delay ()
     {
         // The credits stay up for 5 seconds before HideCredits fades the settings back in.
-        StartCoroutine(HideCredits(5));
+        // Started by name, so that RemoveCredits can stop it by name.
+        StartCoroutine("HideCredits", 5f);
     }
 
     public void RemoveCredits ()

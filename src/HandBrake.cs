@@ -6,7 +6,7 @@ public class HandBrake : MonoBehaviour
 	
 	private CarController carSpeed;
 	
-	void OnEnbale()
+	void OnEnable()
 	{
 		if( mstatic_stopCar == null )
 		{	mstatic_stopCar = this;  }
