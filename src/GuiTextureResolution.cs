@@ -17,6 +17,6 @@ public class GuiTextureResolution : MonoBehaviour
 	{
 		// Example: a 256 px wide texture on a 1920 px screen becomes 1920 × 256 / 1280 = 384 px
 		// wide.
-		GUITextureName.pixelInset = new Rect((float)0, (float)0, (Screen.width * (GUITextureName.texture.width / GUIPageWidth)), ((Screen.height) * (GUITextureName.texture.height / GUIPageHeight)));
+		GUITextureName.pixelInset = new Rect(0, 0, (Screen.width * (GUITextureName.texture.width / GUIPageWidth)), ((Screen.height) * (GUITextureName.texture.height / GUIPageHeight)));
 	}
 }
