@@ -113,12 +113,9 @@ public class LevelManager : MonoBehaviour {
             // The level label must be "Level" followed only by digits, because the first five
             // characters are cut off and the rest is parsed as an int. For example, "Level4"
             // becomes 4.
-            string holder = ms_currentLvl.Substring(5);
-            int holder_ = int.Parse(holder);
-
             // The next level is the current number plus one. For example, StuntScene03 maps to
             // Level4, so mi_nextLvl is 5.
-            mi_nextLvl = holder_ += 1; ;
+            mi_nextLvl = int.Parse(ms_currentLvl.Substring(5)) + 1;
         }
 
         #endregion
