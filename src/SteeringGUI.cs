@@ -39,7 +39,7 @@ public class SteeringGUI : MonoBehaviour {
 	void Update()
 	{
 		// Normalizes to -1..1, since the angle is clamped to ±100.
-		SteerAngle = wheelAngle/100f;
+		SteerAngle = wheelAngle/maximumAngle;
 		if(wheelBeingHeld) //if the wheel is being held
 		{
 			foreach(Touch touch in Input.touches) //We use touches because of Multi Touch. Ignores touches after we have held down on the wheel
