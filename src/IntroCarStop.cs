@@ -27,11 +27,11 @@ public class IntroCarStop : MonoBehaviour
 	{
 		if(_stop.tag == "PlayerBody")
 		{
-			CarDeavtivator();
+			CarDeactivator();
 		}
 	}
 	
-	private void CarDeavtivator()
+	private void CarDeactivator()
 	{    
 		// The body is made kinematic and the wheels are disabled, so physics can no longer move
 		// the car before the intro UI is shown.
